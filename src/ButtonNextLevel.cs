@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class ButtonNextLevel: MonoBehaviour {
+
+    void OnClick()
+	{
+		// Indices below 20 load a level; from 20 up it returns to the menu.
+		if(Singleton<GameManager>.Instance.currentLevelIndex < 20){
+			Singleton<GameManager>.Instance.LoadLevel(Singleton<GameManager>.Instance.currentLevelIndex);
+		}
+		else{
+			Singleton<GameManager>.Instance.BackToMenu();
+		}
+	}
+}
