@@ -155,6 +155,7 @@ public class GameManager : Singleton<GameManager> {
     /// </summary>
     public void LoadLevel(int levelIndex) {
         Instance.currentLevelIndex = levelIndex;
+        PlayerPrefs.SetInt("Selected_level", levelIndex);
         StartCoroutine(LoadLevelRoutine());
     }
 

@@ -50,6 +50,7 @@ public class PlayerVehicle : MonoBehaviour
         GetComponent<Rigidbody>().centerOfMass += new Vector3(0, -2.0f, 0);
         FrontLeftWheel.brakeTorque = DEFAULT_BRAKE_TORQUE;
         FrontRightWheel.brakeTorque = DEFAULT_BRAKE_TORQUE;
+        audioSource = GetComponent<AudioSource>();
 
         // Timer for vehicle starting sound
         soundTimer = LOOP_SOUND_TIME;
@@ -77,6 +78,7 @@ public class PlayerVehicle : MonoBehaviour
 
             // Calculate the EngineRPM of the player vehicle
             EngineRPM = (FrontLeftWheel.rpm + FrontRightWheel.rpm) / 2.0f * GearRatio[CurrentGear];
+            ShiftGears();
             // Update the sound timer
             soundTimer += Time.deltaTime;
 
