@@ -11,7 +11,7 @@ public static class Scenes
     static readonly string[] TractorParts = { "body_main", "wheel_back_left", "wheel_back_right", "wheel_back_left2", "wheel_back_right2", "wheel_front_left", "wheel_front_right" };
     static readonly string[] Sounds = { Constants.SFX_VICTORY, Constants.SFX_RUNNING, Constants.SFX_CRASH, Constants.SFX_BRAKES, Constants.SFX_ENGINE_START, Constants.SFX_REVERSE };
 
-    /// <summary>Registers the scenes and makes the boot objects; GameManager starts in the first frame.</summary>
+    /// <summary>Registers the scenes and makes the boot objects, kept across loads; GameManager starts in the first frame.</summary>
     public static GameManager Boot()
     {
         for (int i = 0; i < Constants.LEVEL_COUNT; i++)
@@ -22,7 +22,7 @@ public static class Scenes
         manager.prefabs = MakePrefabs();
         SoundManager sounds = new GameObject("SoundManager").AddComponent<SoundManager>();
         sounds.clips = System.Array.ConvertAll(Sounds, n => new AudioClip { name = n, length = 1f });
-        new GameObject("AdHandler").AddComponent<AD_SDK_Requirments_Handler>();
+        manager.gameObject.AddComponent<AD_SDK_Requirments_Handler>();
         return manager;
     }
 

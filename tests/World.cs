@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -49,6 +50,10 @@ public static class World
     public static T Get<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
 
     public static string State => GameManager.Instance.stateManager.GetCurrentState().GetType().Name;
+
+    /// <summary>One-shot sounds of that clip still playing.</summary>
+    public static int Playing(string clip) =>
+        Host.Objects.Count(go => go.name == "One shot audio" && go.GetComponent<AudioSource>().clip.name == clip);
 
     public static string Output(Action action)
     {
