@@ -48,6 +48,11 @@ public class DrivingTests
 
         World.Do("release Brake");
         Assert.Equal(10f, Vehicle.FrontLeftWheel.brakeTorque);
+
+        AudioSource engine = World.Get<AudioSource>("Vehicle");
+        engine.Play();
+        Vehicle.StopSound();
+        Assert.False(engine.isPlaying);
     }
 
     [Fact]

@@ -241,7 +241,7 @@ public class LevelTests
         Assert.False(stop.PassengerAtStop.activeSelf);
     }
 
-    /// <summary>An arrow over three levels' routes; the selected level's stops lie east, then north.</summary>
+    /// <summary>An arrow over three levels' routes; only level 2's stops lie east, then north.</summary>
     static ArrowLookAtScript Route()
     {
         ArrowLookAtScript arrow = Scenes.Add<ArrowLookAtScript>("Arrow");
@@ -250,10 +250,9 @@ public class LevelTests
         for (int i = 0; i < 3; i++)
         {
             arrow.totalLevels[i] = Scenes.Make("Route" + i);
-            Scenes.Make("East", arrow.totalLevels[i]).transform.position = new Vector3(10f * (i + 1) / 3, 0f, 0f);
-            Scenes.Make("North", arrow.totalLevels[i]).transform.position = new Vector3(0f, 0f, 10f * (i + 1) / 3);
+            Scenes.Make("First", arrow.totalLevels[i]).transform.position = new Vector3(i == 2 ? 5f : -5f, 0f, 0f);
+            Scenes.Make("Second", arrow.totalLevels[i]).transform.position = new Vector3(0f, 0f, i == 2 ? 5f : -5f);
         }
-        arrow.totalLevels[2].transform.GetChild(0).position = new Vector3(5f, 0f, 0f);
         return arrow;
     }
 

@@ -48,7 +48,7 @@ public class MenuTests
     [Fact]
     public void MenuButtonsOpenTheNextWindowAndCloseThisOne()
     {
-        World.Menu();
+        World.Menu().prefabs.windowVehicleSelection.transform.position = new Vector3(3f, 0f, 0f);
         World.Do("click ButtonNext");
         GameObject selection = GameObject.Find("WindowVehicleSelection(Clone)");
         Assert.False(GameObject.Find("WindowMainMenu(Clone)"));
