@@ -9,6 +9,7 @@ using UnityEngine.UI;
 public static class Scenes
 {
     static readonly string[] TractorParts = { "body_main", "wheel_back_left", "wheel_back_right", "wheel_back_left2", "wheel_back_right2", "wheel_front_left", "wheel_front_right" };
+    static readonly Texture[] Colours = { new Texture { name = "colour1" }, new Texture { name = "colour2" }, new Texture { name = "colour3" } };
     static readonly string[] Sounds = { Constants.SFX_VICTORY, Constants.SFX_RUNNING, Constants.SFX_CRASH, Constants.SFX_BRAKES, Constants.SFX_ENGINE_START, Constants.SFX_REVERSE };
 
     /// <summary>Registers the scenes and makes the boot objects, kept across loads; GameManager starts in the first frame.</summary>
@@ -57,7 +58,9 @@ public static class Scenes
         p.windowPreClose = Window<WindowPreClose>("WindowPreClose");
         p.windowPreClose.GetComponent<WindowPreClose>().parentWindow = p.windowPreClose;
 
-        Link(Add<ButtonNext>("ButtonNext", p.windowMainMenu), p.windowVehicleSelection);
+        ButtonNext next = Add<ButtonNext>("ButtonNext", p.windowMainMenu);
+        next.parentWindow = p.windowMainMenu;
+        next.nextWindow = p.windowVehicleSelection;
         Add<ButtonOpenLink>("ButtonOpenLink", p.windowMainMenu).link = "https://example.org/more-games";
         Add<ButtonCloseGame>("ButtonCloseGame", p.windowMainMenu);
         for (int i = 0; i < 3; i++)
@@ -65,7 +68,7 @@ public static class Scenes
         for (int i = 0; i < 2; i++)
             Add<ButtonSelectVehicle>("ButtonSelectVehicle" + i, p.windowVehicleSelection).vehicleIndex = i;
         Add<ButtonAccept>("ButtonAccept", p.windowVehicleSelection).parentWindow = p.windowVehicleSelection;
-        Link(Add<ButtonBack>("ButtonBack", p.windowVehicleSelection), p.windowMainMenu);
+        Back(p.windowVehicleSelection, p.windowMainMenu);
         for (int i = 0; i < Constants.LEVEL_COUNT; i++)
         {
             ButtonPlay play = Add<ButtonPlay>("ButtonPlay" + i.ToString("000"), p.windowLevelSelection);
@@ -73,7 +76,7 @@ public static class Scenes
             play.levelIndex = i;
             play.lockedSprite = Make("Lock", play.gameObject);
         }
-        Link(Add<ButtonBack>("ButtonBack", p.windowLevelSelection), p.windowVehicleSelection);
+        Back(p.windowLevelSelection, p.windowVehicleSelection);
         Add<ButtonNextLevel>("ButtonNextLevel", p.windowVictory);
         Add<ButtonBackToMenu>("ButtonBackToMenu", p.windowVictory);
         Add<ButtonBackToMenu>("ButtonBackToMenu", p.windowEndGame);
@@ -95,19 +98,11 @@ public static class Scenes
         return window;
     }
 
-    static void Link(Component button, GameObject window)
+    static void Back(GameObject window, GameObject backWindow)
     {
-        GameObject parent = button.transform.parent.gameObject;
-        if (button is ButtonNext next)
-        {
-            next.parentWindow = parent;
-            next.nextWindow = window;
-        }
-        else if (button is ButtonBack back)
-        {
-            back.parentWindow = parent;
-            back.backWindow = window;
-        }
+        ButtonBack back = Add<ButtonBack>("ButtonBack", window);
+        back.parentWindow = window;
+        back.backWindow = backWindow;
     }
 
     static GameObject Effect(string name, float duration)
@@ -130,9 +125,9 @@ public static class Scenes
         foreach (string part in TractorParts)
             Make(part, tractor.gameObject).AddComponent<Renderer>();
         tractor.chasisRenderer = Paintable(Make("chassis", tractor.gameObject));
-        tractor.materialSet_1 = new Texture { name = "colour1" };
-        tractor.materialSet_2 = new Texture { name = "colour2" };
-        tractor.materialSet_3 = new Texture { name = "colour3" };
+        tractor.materialSet_1 = Colours[0];
+        tractor.materialSet_2 = Colours[1];
+        tractor.materialSet_3 = Colours[2];
     }
 
     /// <summary>One builder serves every level: HUD, vehicle, camera, goal, obstacle and fire.</summary>
@@ -166,9 +161,9 @@ public static class Scenes
         vehicle.cameraTransform2.position = new Vector3(0f, 2f, 1f);
         vehicle.cameraTransform3.position = new Vector3(0f, 3f, -3f);
         vehicle.chasisRenderer = Paintable(Make("chassis", car));
-        vehicle.materialSet_1 = new Texture { name = "colour1" };
-        vehicle.materialSet_2 = new Texture { name = "colour2" };
-        vehicle.materialSet_3 = new Texture { name = "colour3" };
+        vehicle.materialSet_1 = Colours[0];
+        vehicle.materialSet_2 = Colours[1];
+        vehicle.materialSet_3 = Colours[2];
 
         GameObject mainCamera = Make("RCCMainCamera", null, "MainCamera");
         mainCamera.AddComponent<Camera>();

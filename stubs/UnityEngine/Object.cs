@@ -1,8 +1,5 @@
 // Stand-in for the Unity engine (not Unity's code): the base of every engine object, with Unity's
 // null rule (a destroyed object equals null and is false in a condition).
-using System;
-using System.Collections.Generic;
-
 namespace UnityEngine
 {
     public class Object
