@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// The host's part: boots the game on the engine stand-in, then plays it from commands typed one a
-/// line, printing the state, the loaded level and the open windows after each.
+/// line, printing the state, the loaded level, the open windows and the active cameras after each.
 /// </summary>
 public static class Program
 {
@@ -80,9 +80,9 @@ public static class Program
             a.SendMessage(message, other);
     }
 
-    static void Report()
-    {
-        string windows = string.Join(", ", Host.Objects.Where(go => go.GetComponent<Window>() != null).Select(go => go.name));
-        Console.WriteLine($"[state {GameManager.Instance.stateManager.GetCurrentState().GetType().Name} | level {Host.LoadedLevel} | windows: {windows}]");
-    }
+    static void Report() => Console.WriteLine($"[state {GameManager.Instance.stateManager.GetCurrentState().GetType().Name}" +
+        $" | level {Host.LoadedLevel} | windows: {Names<Window>()} | cameras: {Names<Camera>()}]");
+
+    static string Names<T>() where T : Component =>
+        string.Join(", ", Host.Objects.Where(go => go.GetComponent<T>() != null).Select(go => go.name));
 }
