@@ -67,9 +67,9 @@ public class FireHandlingscript : MonoBehaviour
             }
             else if(FireFrontImage.GetComponent<Image>().fillAmount >= 1)
             {
-                // Success is only triggered if the drain has not already failed, and setting
-                // lvlcomp stops a later failure.
-                if (!lvlfail)
+                // Success is only triggered once, and only if the drain has not already failed;
+                // setting lvlcomp stops a later failure.
+                if (!lvlfail && !lvlcomp)
                 {
                     StartCoroutine(Level_complete());
                     lvlcomp = true;
@@ -118,7 +118,7 @@ public class FireHandlingscript : MonoBehaviour
         }
         else if (waterfrontimage.GetComponent<Image>().fillAmount <= 0)
         {
-            if (!lvlcomp)
+            if (!lvlcomp && !lvlfail)
             {
                 lvlfail = true;
                 StartCoroutine(Level_fail());

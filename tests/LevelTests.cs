@@ -81,6 +81,7 @@ public class LevelTests
         World.Level();
         FireHandlingscript fire = World.Get<FireHandlingscript>("Fire");
         Image fireBar = World.Get<Image>("FireBar");
+        fire.gameObject.AddComponent<BoxCollider>();
         World.Do("enter Fire Water", "stay Fire Water 200");
         Assert.Equal(0.4f, fireBar.fillAmount, 3);
         Assert.Equal(10f, World.Get<EllipsoidParticleEmitter>("Emitter").maxEmission);
@@ -91,6 +92,8 @@ public class LevelTests
         Assert.False(GameObject.Find("Flames"));
         World.Do("wait 1.1");
         Assert.Equal("Victory", World.State);
+        World.Do("key Escape", "key Escape", "wait 1");
+        Assert.Single(Host.Objects, go => go.name == "WindowVictory(Clone)");
 
         fire.WaterButtonPressed();
         Assert.True(fire.WaterCamera.GetComponent<BoxCollider>().enabled);
@@ -108,6 +111,8 @@ public class LevelTests
         Assert.Equal("ActionPhase", World.State);
         World.Do("wait 0.2");
         Assert.Equal("Defeat", World.State);
+        World.Do("key Escape", "key Escape", "wait 1");
+        Assert.Single(Host.Objects, go => go.name == "WindowFailure(Clone)");
     }
 
     [Fact]
