@@ -21,7 +21,7 @@ public class PhyshicsMovement : MonoBehaviour {
 	{	
 		if(Singleton<GameManager>.Instance.accelerating)
 		{
-			myRigidBody.AddForce(speed * Vector3.forward);
+			myRigidBody.AddForce(transform.TransformDirection(speed * Vector3.forward));
 		}
 		else
 		{

@@ -22,11 +22,11 @@ public class SmoothFollow : MonoBehaviour
     {
         if(PlayerPrefs.GetInt("soundOn") == 1)
         {
-            AudioListener.volume = 0.0f;
+            AudioListener.volume = 1.0f;
         }
         else if(PlayerPrefs.GetInt("soundOff") == 1)
         {
-            AudioListener.volume = 1.0f;
+            AudioListener.volume = 0.0f;
         }
         
     }

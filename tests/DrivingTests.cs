@@ -143,6 +143,9 @@ public class DrivingTests
 
         movement.PressBrake();
         Assert.Equal(0f, body.velocity.magnitude);
+        car.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
+        Host.Frame();
+        Assert.Equal(50000f / 60f, body.velocity.x, 1);
     }
 
     [Fact]
@@ -152,6 +155,7 @@ public class DrivingTests
         Vehicle vehicle = World.Get<Vehicle>("Vehicle");
         Camera camera = Camera.main;
         Assert.Same(vehicle.cameraTarget.transform, camera.GetComponent<SmoothFollow>().target);
+        Assert.Equal(1f, AudioListener.volume);
         World.Do("wait 3");
         Vector3 offset = vehicle.cameraTarget.transform.position - camera.transform.position;
         Assert.Equal(8f, Mathf.Sqrt(offset.x * offset.x + offset.z * offset.z), 2);
