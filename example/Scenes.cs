@@ -16,7 +16,7 @@ public static class Scenes
     public static GameManager Boot()
     {
         for (int i = 0; i < Constants.LEVEL_COUNT; i++)
-            Host.Scene(Constants.LEVE_SUFFIX + i.ToString("000"), Level);
+            Host.Scene(Constants.LEVEL_PREFIX + i.ToString("000"), Level);
         Host.Scene(Constants.LEVEL_LOADING, Loading);
         Host.Scene(Constants.LEVEL_MAIN_MENU, MainMenu);
         GameManager manager = new GameObject("GameManager").AddComponent<GameManager>();

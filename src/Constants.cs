@@ -13,10 +13,7 @@ public static class Constants
 	public const string TAG_ROTATING = "ROTATING";
 
 	public const string LEVEL_LOADING = "Loading";
-	/// <summary>
-	/// Spelled LEVE_SUFFIX; references must use this exact name.
-	/// </summary>
-	public const string LEVE_SUFFIX = "Level";
+	public const string LEVEL_PREFIX = "Level";
 	public const string LEVEL_MAIN_MENU = "MainMenu";
 	/// <summary>
 	/// Total number of levels; LEVEL_COUNT and PLAY_COUNT are compile-time constants, so changing

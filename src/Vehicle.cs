@@ -11,7 +11,7 @@ public class Vehicle : MonoBehaviour {
 	public Renderer chasisRenderer;
 	public Texture materialSet_1, materialSet_2, materialSet_3;
 
-	const float INSTANT_LOSE_SPEED_THREASHOLD = 150f;
+	const float INSTANT_LOSE_SPEED_THRESHOLD = 150f;
 	
 	const float MAX_HEALTH = 3; 			// Maximum amount of health, where once 0 reached, game is over
 	const float DAMAGE_PER_HIT = 1; 	// Amount of damage taken from each hit
