@@ -6,7 +6,7 @@ public class Brake : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		vehicle = GameObject.FindGameObjectWithTag("VEHICLE").GetComponent<PlayerVehicle>();
+		vehicle = GameObject.FindGameObjectWithTag(Constants.TAG_VEHICLE).GetComponent<PlayerVehicle>();
 	}
 	
 	void OnPress(bool isPressed)

@@ -9,7 +9,7 @@ public class ButtonChooseColor : MonoBehaviour {
     // Use this for initialization
     void Start () {
         // Needs an object tagged ROTATING with a RotatingTractor when this starts.
-        tractor = GameObject.FindGameObjectWithTag("ROTATING").GetComponent<RotatingTractor>();
+        tractor = GameObject.FindGameObjectWithTag(Constants.TAG_ROTATING).GetComponent<RotatingTractor>();
 
     }
     

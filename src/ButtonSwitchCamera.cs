@@ -11,7 +11,7 @@ public class ButtonSwitchCamera : MonoBehaviour
     void Start()
     {
         // Needs an object tagged VEHICLE with a Vehicle component.
-        vehicle = GameObject.FindGameObjectWithTag("VEHICLE").GetComponent<Vehicle>();
+        vehicle = GameObject.FindGameObjectWithTag(Constants.TAG_VEHICLE).GetComponent<Vehicle>();
 
         if (Singleton<GameManager>.Instance.GetCurrentCameraIndex() == 2)
         {

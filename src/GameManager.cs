@@ -50,7 +50,7 @@ public class GameManager : Singleton<GameManager> {
         // once so the count holds even if the session ends early.
         PlayerInfo.currentPlay++;
 
-        if(PlayerInfo.currentPlay>4)
+        if(PlayerInfo.currentPlay>Constants.PLAY_COUNT)
             PlayerInfo.currentPlay = 1;
 
         PlayerInfo.SaveValues();
@@ -118,7 +118,7 @@ public class GameManager : Singleton<GameManager> {
     private IEnumerator InitialLoading() {
 
         stateManager.PushState(gameStates.loading);
-        Application.LoadLevel("Loading");
+        Application.LoadLevel(Constants.LEVEL_LOADING);
 
         yield return null;
 
@@ -133,7 +133,7 @@ public class GameManager : Singleton<GameManager> {
         }
 
 
-        AsyncOperation asyncOperation = Application.LoadLevelAdditiveAsync("MainMenu");
+        AsyncOperation asyncOperation = Application.LoadLevelAdditiveAsync(Constants.LEVEL_MAIN_MENU);
 
         float loadingTime = 0;
         do {
@@ -142,7 +142,7 @@ public class GameManager : Singleton<GameManager> {
         } while (!asyncOperation.isDone);
 
         // The loading screen's root must carry the LOADING tag to be removed here.
-        DestroyImmediate(GameObject.FindGameObjectWithTag("LOADING"));
+        DestroyImmediate(GameObject.FindGameObjectWithTag(Constants.TAG_LOADING));
         
         Instantiate(prefabs.windowMainMenu);
 
@@ -168,7 +168,7 @@ public class GameManager : Singleton<GameManager> {
 
         stateManager.PushState(gameStates.loading);
 
-        Application.LoadLevel("Loading");
+        Application.LoadLevel(Constants.LEVEL_LOADING);
 
         yield return null;
 
@@ -181,7 +181,7 @@ public class GameManager : Singleton<GameManager> {
         }
 
         // The index is zero-padded to three digits, so 7 loads "Level007".
-        AsyncOperation asyncOperation = Application.LoadLevelAdditiveAsync("Level" + Instance.currentLevelIndex.ToString("000"));
+        AsyncOperation asyncOperation = Application.LoadLevelAdditiveAsync(Constants.LEVEL_PREFIX + Instance.currentLevelIndex.ToString("000"));
 
         float loadingTime = 0;
         do {
@@ -189,7 +189,7 @@ public class GameManager : Singleton<GameManager> {
             yield return null;
         } while (!asyncOperation.isDone);
 
-        DestroyImmediate(GameObject.FindGameObjectWithTag("LOADING"));
+        DestroyImmediate(GameObject.FindGameObjectWithTag(Constants.TAG_LOADING));
 
         stateManager.PushState(gameStates.actionPhase);
     }
@@ -202,7 +202,7 @@ public class GameManager : Singleton<GameManager> {
         
 
         stateManager.PushState(gameStates.loading);
-        Application.LoadLevel("Loading");
+        Application.LoadLevel(Constants.LEVEL_LOADING);
         yield return null;
 
 
@@ -214,7 +214,7 @@ public class GameManager : Singleton<GameManager> {
             } while (interstitialLoadingTime < 3 && interstitialPending);
         }
 
-        AsyncOperation asyncOperation = Application.LoadLevelAdditiveAsync("MainMenu");
+        AsyncOperation asyncOperation = Application.LoadLevelAdditiveAsync(Constants.LEVEL_MAIN_MENU);
 
         float loadingTime = 0;
         do {
@@ -222,7 +222,7 @@ public class GameManager : Singleton<GameManager> {
             yield return null;
         } while (!asyncOperation.isDone);
 
-        DestroyImmediate(GameObject.FindGameObjectWithTag("LOADING"));
+        DestroyImmediate(GameObject.FindGameObjectWithTag(Constants.TAG_LOADING));
 
         // SetState replaces every state stacked during play with Initial.
         stateManager.SetState(gameStates.initial);

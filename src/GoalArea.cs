@@ -16,7 +16,7 @@ public class GoalArea : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        if (other.gameObject.tag == "VEHICLE")
+        if (other.gameObject.tag == Constants.TAG_VEHICLE)
         {
             // Freezing every axis pins the vehicle in the goal before the view changes.
             other.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;

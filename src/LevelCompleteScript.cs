@@ -57,7 +57,7 @@ public class LevelCompleteScript : MonoBehaviour
     void OnCollisionEnter(Collision other)
     {
 
-        if (other.transform.tag == "OBSTACLE")
+        if (other.transform.tag == Constants.TAG_OBSTACLE)
         {
             // fillAmount is clamped to 0 to 1, and each OBSTACLE hit adds 0.1. Once the bar is
             // full, after about ten hits, the next hit fails the level.

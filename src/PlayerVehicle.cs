@@ -68,7 +68,7 @@ public class PlayerVehicle : MonoBehaviour
                 // Play the starting sound
                 if (!engineStarted)
                 {
-                    SoundManager.Instance.PlaySound("sfx_engineStart", this.gameObject);
+                    SoundManager.Instance.PlaySound(Constants.SFX_ENGINE_START, this.gameObject);
                     engineStarted = true;
                 }
 
@@ -97,7 +97,7 @@ public class PlayerVehicle : MonoBehaviour
                     // Gear 0 motor torque, play forward driving sound
                     if (!playingSound)
                     {
-                        SoundManager.Instance.PlayLoopedSound("sfx_running", GameManager.Instance.soundVolume);
+                        SoundManager.Instance.PlayLoopedSound(Constants.SFX_RUNNING, GameManager.Instance.soundVolume);
 
                         playingSound = true;
                         soundGear = 0;
@@ -127,10 +127,10 @@ public class PlayerVehicle : MonoBehaviour
                         if (!engineStarted)
                         {
                             // Play engine starting sound
-                            SoundManager.Instance.PlaySound("sfx_engineStart", this.gameObject);
+                            SoundManager.Instance.PlaySound(Constants.SFX_ENGINE_START, this.gameObject);
                             engineStarted = true;
                         }
-                        SoundManager.Instance.PlayLoopedSound("sfx_reverse", GameManager.Instance.soundVolume);
+                        SoundManager.Instance.PlayLoopedSound(Constants.SFX_REVERSE, GameManager.Instance.soundVolume);
                         playingSound = true;
                         soundGear = 1;
                     }

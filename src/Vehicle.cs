@@ -66,12 +66,12 @@ public class Vehicle : MonoBehaviour {
 	void OnCollisionEnter(Collision other)
 	{
 		// Only objects tagged OBSTACLE end the run; any other collision is ignored.
-		if(other.gameObject.tag == "OBSTACLE")
+		if(other.gameObject.tag == Constants.TAG_OBSTACLE)
 		{
 			// Player crash into obstacles
 			playerVehicle.FullStop();
 			SoundManager.Instance.StopLoopedSound();
-			SoundManager.Instance.PlaySound("sfx_crash", this.gameObject);
+			SoundManager.Instance.PlaySound(Constants.SFX_CRASH, this.gameObject);
 			// The effect spawns 2.5 units below the first contact point and is not parented, so it
 			// stays where the crash happened.
 			EffectManager.PlayUnparentedEffect(Singleton<GameManager>.Instance.prefabs.fxCrash, other.contacts[0].point + new Vector3(0f, -2.5f, 0f));

@@ -12,13 +12,13 @@ public class Victory : IGameState {
         GameObject go;
 
         // Levels below 20 show the normal victory window; 20 and above show the end-game window.
-        if (Singleton<GameManager>.Instance.currentLevelIndex < 20)
+        if (Singleton<GameManager>.Instance.currentLevelIndex < Constants.LEVEL_COUNT)
             go= Object.Instantiate(Singleton<GameManager>.Instance.prefabs.windowVictory) as GameObject;
         else
             go = Object.Instantiate(Singleton<GameManager>.Instance.prefabs.windowEndGame) as GameObject;
 
         SoundManager.Instance.StopLoopedSound();
-        SoundManager.Instance.PlaySound("sfx_cheering", go);
+        SoundManager.Instance.PlaySound(Constants.SFX_VICTORY, go);
 
         // Flags an interstitial so the next loading screen waits for it.
         if (!Singleton<GameManager>.Instance.isInterstitialPending())
