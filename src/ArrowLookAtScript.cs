@@ -20,7 +20,7 @@ public class ArrowLookAtScript : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        base.transform.LookAt(Targets[count]);
+        transform.LookAt(Targets[count]);
     }
     /// <summary>
     /// One-way switch: repeat calls stay on the second stop.

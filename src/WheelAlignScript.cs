@@ -10,7 +10,6 @@ public class WheelAlignScript : MonoBehaviour {
 	public float RotationValue;	
 		
 	void Update () {
-		RaycastHit hit = new RaycastHit();
 		transform.rotation = CorrespondingCollider.transform.rotation*Quaternion.Euler(RotationValue, CorrespondingCollider.steerAngle,0);
 		// rpm × 6 gives degrees per second, since 1 rpm is 360° per 60 s.
 		RotationValue += CorrespondingCollider.rpm * 1 * 6 * Time.deltaTime;

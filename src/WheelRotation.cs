@@ -17,7 +17,6 @@ public class wheelRotation : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        RaycastHit hit = new RaycastHit();
         transform.rotation = CorrespondingCollider.transform.rotation * Quaternion.Euler(RotationValue, 0, 0);
         // rpm × 6 is degrees per second; 100 rpm gives 600°/s.
         RotationValue += CorrespondingCollider.rpm * 1 * 6 * Time.deltaTime;

@@ -46,10 +46,6 @@ namespace UnityEngine
         public float sidewaysSlip;
     }
 
-    public struct RaycastHit
-    {
-    }
-
     public struct ContactPoint
     {
         public Vector3 point;
